@@ -765,6 +765,7 @@ namespace ImageEditor
             this.ConstraitcheckBox.TabIndex = 42;
             this.ConstraitcheckBox.Text = "约束比例";
             this.ConstraitcheckBox.UseVisualStyleBackColor = true;
+            this.ConstraitcheckBox.CheckedChanged += new System.EventHandler(this.ConstraitcheckBox_CheckedChanged);
             // 
             // RestricBt
             // 
@@ -960,6 +961,7 @@ namespace ImageEditor
             this.Scaler.TabIndex = 23;
             this.Scaler.TickFrequency = 4;
             this.Scaler.Value = 100;
+            this.Scaler.ValueChanged += new System.EventHandler(this.Scaler_ValueChanged);
             // 
             // BaseOnFixedSize
             // 

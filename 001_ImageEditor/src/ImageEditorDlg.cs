@@ -313,6 +313,9 @@ namespace ImageEditor
                         if (m.LParam != IntPtr.Zero)
                         {
                             ChangeDestinationFileName(ImageEditor.PropCategory.utility.PtrToString(m.LParam));
+                            if (m_successMap == null)
+                                m_successMap = new Hashtable();
+                            m_successMap[ImageEditor.PropCategory.utility.PtrToString(m.LParam)] = ImageEditor.PropCategory.utility.PtrToString(m.WParam);
                             m_PgBar.FinishedOneStep(ImageEditor.PropCategory.utility.PtrToString(m.WParam) + ImageEditor.PropCategory.utility.PtrToString(m.LParam));
                         }
                         else
@@ -1329,20 +1332,21 @@ namespace ImageEditor
                                 break;
                             case WaterMarkType.STRING:
                                 TextWaterMark.Checked = true;
-                                if (root.FontColor > 0)
+                                if (root.FontColor != 0)
                                     m_wmFontColor = System.Drawing.Color.FromArgb(root.FontColor);
                                 if (root.iFontSize > 0)
                                     m_wmFont = new System.Drawing.Font(m_wmFont.FontFamily,(float)root.iFontSize);
                                 break;
                             case WaterMarkType.FILE_TIME:
                                 TimeWMRadio.Checked = true;
-                                if (root.FontColor > 0)
+                                if (root.FontColor != 0)
                                     m_wmFontColor = System.Drawing.Color.FromArgb(root.FontColor);
                                 if (root.iFontSize > 0)
                                     m_wmFont = new System.Drawing.Font(m_wmFont.FontFamily, (float)root.iFontSize);
                                 break;
                             default: break;
                         }
+                        FtColor.BackColor = m_wmFontColor;
                         TextWaterMarkValue.Text = root.WMString;
                         ImgPathCtrl.Text = root.WMPath;
                         xLocation.Text = root.PosX.ToString();

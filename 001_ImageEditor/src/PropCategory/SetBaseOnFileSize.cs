@@ -1,25 +1,5 @@
 namespace ImageEditor.PropCategory
 {
-    /// <summary>
-    /// Comparison used for file-size and dimension limits.
-    /// </summary>
-    public enum constrait
-    {
-        EQUAL,
-        LARGE,
-        LOWER,
-        LOWEREQUAL
-    }
-
-    public enum FILE_NAMETYPE
-    {
-        NAME_UNCHANGED,
-        NAME_PREFIX,
-        NAME_POST,
-        NAME_SAME,
-        NAME_MIDDLE
-    }
-
     internal class BaseData
     {
         public BaseData()

@@ -203,17 +203,17 @@ namespace ImageEditor.Config
             }
         }
         /// <summary>
-        /// Reads and writes m_FileSize, the same field as FileSize, not m_iFontSize.
+        /// Watermark font size in whole points.
         /// </summary>
         public int iFontSize
         {
             get
             {
-                return m_FileSize;
+                return m_iFontSize;
             }
             set
             {
-                m_FileSize = value;
+                m_iFontSize = value;
             }
         }
         public int FontColor

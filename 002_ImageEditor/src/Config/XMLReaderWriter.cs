@@ -262,7 +262,6 @@ namespace ImageEditor.Config
                     strTemp = ReadInnerText(ref doubleChNode, WM_FONTSIZE);
                     if (strTemp != null)
                     {
-                        // This also overwrites FileSize, since iFontSize shares its field.
                         data.iFontSize = Convert.ToInt32(strTemp);
                     }
 
