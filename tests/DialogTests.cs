@@ -9,6 +9,7 @@ using Xunit;
 
 namespace ImageEditor.Tests
 {
+    [Collection("Gui")]
     public class DialogTests
     {
         [Fact]
@@ -73,8 +74,8 @@ namespace ImageEditor.Tests
         public void SecondOkAndClosingAreRefusedWhileRunIsUnfinished()
         {
             string dir = Gui.NewFolder(), fifo = Path.Combine(dir, "slow.png");
-            byte[] image = File.ReadAllBytes(Gui.MakeImage(dir, "a.png", 50, 50, Color.Red, ImageFormat.Png));
-            // The run stays unfinished until the test writes the image into this pipe.
+            string image = Gui.MakeImage(dir, "a.png", 50, 50, Color.Red, ImageFormat.Png);
+            // The run stays unfinished until another process writes the image into this pipe.
             System.Diagnostics.Process.Start("mkfifo", fifo).WaitForExit();
             ImageEditorDlg dlg = Gui.Open(Path.Combine(dir, "out"), fifo);
             Gui.Check(dlg, "NoScaler");
@@ -89,7 +90,7 @@ namespace ImageEditor.Tests
             Assert.Contains("当前转换还没结束", boxes[0]);
             Assert.Contains("是否要结束当前的转换", boxes[1]);
             Assert.False(dlg.IsDisposed);
-            File.WriteAllBytes(fifo, image);
+            System.Diagnostics.Process.Start("cp", "\"" + image + "\" \"" + fifo + "\"").WaitForExit();
             Gui.WaitFinished(dlg);
             Assert.Contains(Gui.ProgressLines(dlg), l => l.Contains("开始转换"));
             Assert.Contains(Gui.ProgressLines(dlg), l => l.Contains("转换结束"));

@@ -11,6 +11,7 @@ namespace ImageEditor.Tests
     /// <summary>
     /// The rules of a run, each through the window as the program joins it.
     /// </summary>
+    [Collection("Gui")]
     public class EngineTests
     {
         private static ImageEditorDlg OpenOriginalSize(string dest, params string[] files)

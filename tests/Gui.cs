@@ -10,10 +10,35 @@ using System.Windows.Forms;
 using ImageEditor;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace ImageEditor.Tests
 {
+    /// <summary>
+    /// Removes the test images, and the settings folder beside the test host when the tests made it.
+    /// </summary>
+    public class ConfigFolder : IDisposable
+    {
+        private readonly string m_dir = Path.GetDirectoryName(Gui.ConfigFile);
+        private readonly bool m_existed;
+
+        public ConfigFolder()
+        {
+            m_existed = Directory.Exists(m_dir);
+        }
+
+        public void Dispose()
+        {
+            if (!m_existed && Directory.Exists(m_dir))
+                Directory.Delete(m_dir, true);
+            if (Directory.Exists(Gui.TempRoot))
+                Directory.Delete(Gui.TempRoot, true);
+        }
+    }
+
+    [CollectionDefinition("Gui")]
+    public class GuiCollection : ICollectionFixture<ConfigFolder>
+    {
+    }
+
     /// <summary>
     /// Drives the window as a user would: starts it, finds controls by name, waits for runs and
     /// answers the modal boxes it opens.
@@ -28,20 +53,11 @@ namespace ImageEditor.Tests
             get { return Path.Combine(Application.StartupPath, "Configure", "XConfig.xml"); }
         }
 
-        static Gui()
-        {
-            string dir = Path.GetDirectoryName(ConfigFile);
-            bool existed = Directory.Exists(dir);
-            AppDomain.CurrentDomain.ProcessExit += delegate
-            {
-                if (!existed && Directory.Exists(dir))
-                    Directory.Delete(dir, true);
-            };
-        }
+        public static readonly string TempRoot = Path.Combine(Path.GetTempPath(), "imgtest_" + Guid.NewGuid().ToString("N"));
 
         public static string NewFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "imgtest_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(TempRoot, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }

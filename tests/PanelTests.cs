@@ -8,6 +8,7 @@ using Xunit;
 
 namespace ImageEditor.Tests
 {
+    [Collection("Gui")]
     public class PanelTests
     {
         [Fact]
