@@ -35,6 +35,7 @@ namespace ImageEditor.Tests
             ImageEditorDlg dlg = Gui.Open(null);
             Controls.WMPosController marker = Gui.Find<Controls.WMPosController>(dlg);
             Assert.Equal(new Size(100, 100), marker.Size);
+            Assert.InRange(marker.AlphaValue, 64, 65);
             marker.WMPosController_MouseDown(marker, new MouseEventArgs(MouseButtons.Left, 1, 90, 90, 0));
             marker.WMPosController_MouseMove(marker, new MouseEventArgs(MouseButtons.Left, 0, 95, 95, 0));
             Assert.Equal("0", Gui.Get<TextBox>(dlg, "xLocation").Text);

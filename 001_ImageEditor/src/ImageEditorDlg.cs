@@ -253,6 +253,7 @@ namespace ImageEditor
                 WaterMarkPosGroup.Controls.Add(PostPicCtrl);
             }
             PostPicCtrl.WMPosChangedEvent += new WaterMarkPosChanged_handler(WaterMarkPosChanged_Event);
+            PostPicCtrl.AlphaValue = TPCtrler.Value;
             m_wmFont = this.Font;
             FtColor.BackColor = m_wmFontColor;
             if (m_fileMngr == null)
