@@ -145,10 +145,18 @@ namespace xImgInterface
             List<string> files = new List<string>();
             foreach (string item in m_fileList)
             {
-                if (Directory.Exists(item))
-                    CollectImages(item, files);
-                else if (item != null && item.Trim() != string.Empty)
-                    files.Add(item);
+                try
+                {
+                    if (Directory.Exists(item))
+                        CollectImages(item, files);
+                    else if (item != null && item.Trim() != string.Empty)
+                        files.Add(item);
+                }
+                catch (Exception err)
+                {
+                    Trace.WriteLine("CollectImages error:" + err.Message);
+                    SendText(UserIndentifyMessage.MSG_USER_HISTROY, "无法读取文件夹:" + item + " " + err.Message, null);
+                }
             }
             SendToWindow(UserIndentifyMessage.MSG_USER_FILELISTCOUNT, (IntPtr)files.Count, IntPtr.Zero);
             SendText(UserIndentifyMessage.MSG_USER_STARTINFO, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " 开始转换 " + files.Count + " 个文件", null);
