@@ -208,7 +208,7 @@ namespace xImgInterface
         /// <summary>
         /// 经 FileStream 读入, 以便 MONO_IOMAP 处理反斜杠路径
         /// </summary>
-        private static Image ReadImage(string path)
+        private static Bitmap ReadImage(string path)
         {
             using (MemoryStream ms = new MemoryStream())
             {
@@ -231,7 +231,7 @@ namespace xImgInterface
             FILE_TYPE type = m_bFormatConvert ? m_fileType : TypeFromExtension(strExt);
             if (m_bFormatConvert)
                 strExt = ExtensionOf(type);
-            Bitmap bmp = (Bitmap)ReadImage(file);
+            Bitmap bmp = ReadImage(file);
             try
             {
                 Size size = bmp.Size;
