@@ -17,12 +17,7 @@ namespace ImgParser
         /// </summary>
         public void ShowPixelEditor(string iPath, ref string strNewFile)
         {
-            Bitmap bmp;
-            using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(iPath)))
-            using (Image img = Image.FromStream(ms))
-            {
-                bmp = new Bitmap(img);
-            }
+            Bitmap bmp = xImgInterface.xImgInterface.ReadImage(iPath);
             using (Form dlg = new Form())
             {
                 dlg.Text = "水印透明化处理 - 单击要变透明的颜色";

@@ -206,9 +206,9 @@ namespace xImgInterface
         }
 
         /// <summary>
-        /// 经 FileStream 读入, 以便 MONO_IOMAP 处理反斜杠路径
+        /// 经 FileStream 读入, 以便 MONO_IOMAP 处理反斜杠路径; 返回的位图不占用文件
         /// </summary>
-        private static Bitmap ReadImage(string path)
+        internal static Bitmap ReadImage(string path)
         {
             using (MemoryStream ms = new MemoryStream())
             {
@@ -251,9 +251,9 @@ namespace xImgInterface
                     if (m_wmString != null && m_wmString != string.Empty)
                         DrawStringWM(g, bmp.Size, m_wmString == "=+=" ? File.GetLastWriteTime(file).ToString("yyyy-MM-dd HH:mm:ss") : m_wmString);
                 }
-                byte[] data = Encode(bmp, type, 90);
-                long limit = (long)m_iFileSize * 1024;
                 int quality = 90;
+                byte[] data = Encode(bmp, type, quality);
+                long limit = (long)m_iFileSize * 1024;
                 while (m_iFileSize > 0 && data.Length > limit)
                 {
                     if (type == FILE_TYPE.JPEG && quality > 10)
