@@ -129,7 +129,7 @@ namespace ImageEditor.Tests
 
         public static void Check(Control root, string name)
         {
-            Control c = root.Controls.Find(name, true)[0];
+            Control c = Get<Control>(root, name);
             if (c is RadioButton)
                 ((RadioButton)c).Checked = true;
             else
