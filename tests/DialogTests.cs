@@ -50,6 +50,22 @@ namespace ImageEditor.Tests
             Assert.Equal(new Size(40, 30), Gui.SizeOf(Path.Combine(dest, "b.jpg")));
             Assert.Equal(2, Gui.Progress(dlg).fileCount);
             Assert.Equal(2, Gui.ProgressLines(dlg).Count(l => l.Contains(" => ")));
+
+            // A second run in the same window takes only what it now asks: TIF at the original size.
+            string dest2 = Path.Combine(dir, "out2");
+            Gui.Check(dlg, "rTIF");
+            Gui.Check(dlg, "NoScaler");
+            Gui.Get<TextBox>(dlg, "DestPathValue").Text = dest2;
+            Gui.RunOk(dlg, 2);
+            Assert.Equal(ImageFormat.Tiff.Guid, Image.FromFile(Path.Combine(dest2, "a.tif")).RawFormat.Guid);
+            Assert.Equal(new Size(200, 100), Gui.SizeOf(Path.Combine(dest2, "a.tif")));
+
+            // A percent box that can't be read starts no run.
+            Gui.Check(dlg, "BaseImageSize");
+            Gui.Get<TextBox>(dlg, "PercentValue").Text = "";
+            Gui.Get<Button>(dlg, "Okbt").PerformClick();
+            Gui.WaitFinished(dlg, 2);
+            Assert.Equal(4, Gui.ProgressLines(dlg).Count(l => l.Contains(" => ")));
             Gui.Close(dlg);
         }
 
@@ -158,6 +174,16 @@ namespace ImageEditor.Tests
             Assert.Equal(14f, ((Font)Gui.Field(dlg, "m_wmFont")).Size);
             Assert.Equal(Color.Blue.ToArgb(), ((Color)Gui.Field(dlg, "m_wmFontColor")).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), Gui.Get<TextBox>(dlg, "FtColor").BackColor.ToArgb());
+            Gui.Close(dlg);
+
+            // With no settings file, OK writes a new one.
+            File.Delete(Gui.ConfigFile);
+            Gui.WhileModal(() => dlg = Gui.Reopen(Path.Combine(dir, "out"), a));
+            Gui.Check(dlg, "rGIF");
+            Gui.RunOk(dlg);
+            Gui.Close(dlg);
+            Assert.Empty(Gui.WhileModal(() => dlg = Gui.Reopen(null)));
+            Assert.True(Gui.Get<RadioButton>(dlg, "rGIF").Checked);
             Gui.Close(dlg);
         }
 

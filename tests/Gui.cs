@@ -152,18 +152,19 @@ namespace ImageEditor.Tests
         }
 
         /// <summary>
-        /// Presses OK and pumps messages until the run's progress panel says it is finished.
+        /// Presses OK and pumps messages until the progress panel says that the window's run
+        /// number `runs` is finished.
         /// </summary>
-        public static void RunOk(ImageEditorDlg dlg)
+        public static void RunOk(ImageEditorDlg dlg, int runs = 1)
         {
             Get<Button>(dlg, "Okbt").PerformClick();
-            WaitFinished(dlg);
+            WaitFinished(dlg, runs);
         }
 
-        public static void WaitFinished(ImageEditorDlg dlg)
+        public static void WaitFinished(ImageEditorDlg dlg, int runs = 1)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
-            while (!Progress(dlg).CheckFinished() && DateTime.Now < end)
+            while ((!Progress(dlg).CheckFinished() || ProgressLines(dlg).Count(l => l.Contains("转换结束")) < runs) && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);

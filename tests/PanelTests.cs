@@ -45,6 +45,14 @@ namespace ImageEditor.Tests
             Assert.Equal("20", Gui.Get<TextBox>(dlg, "xLocation").Text);
             Assert.Equal("40", Gui.Get<TextBox>(dlg, "yLocation").Text);
             Assert.Equal(20, marker.iLeft);
+            // A place set in percent lands at that share of a larger marker control.
+            marker.Size = new Size(200, 200);
+            marker.iLeft = 50;
+            marker.iTop = 50;
+            marker.WMPosController_MouseDown(marker, new MouseEventArgs(MouseButtons.Left, 1, 110, 110, 0));
+            marker.WMPosController_MouseMove(marker, new MouseEventArgs(MouseButtons.Left, 0, 130, 130, 0));
+            Assert.Equal("60", Gui.Get<TextBox>(dlg, "xLocation").Text);
+            Assert.Equal("60", Gui.Get<TextBox>(dlg, "yLocation").Text);
             Gui.Get<TrackBar>(dlg, "TPCtrler").Value = 100;
             Assert.Equal("100", Gui.Get<TextBox>(dlg, "AlphaValue").Text);
             Assert.Equal(100, marker.AlphaValue);
@@ -72,6 +80,13 @@ namespace ImageEditor.Tests
             Assert.Equal(false, messages.Last()["SPLITTER_BT_CLICK"]);
             typeof(Control).GetMethod("OnMouseEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
             Assert.True(messages.Last().ContainsKey("SPLITTER_BT_MENTER"));
+            // The direction set before the orientation: a click still shows the vertical arrow.
+            SplitterButton turned = new SplitterButton(100, 60, null);
+            turned.toward = Toword.LEFT;
+            turned.Orientation = Orientation.Vertical;
+            host.Controls.Add(turned);
+            turned.PerformClick();
+            Assert.Equal(new Size(8, 40), turned.Image.Size);
             Gui.Close(host);
         }
     }

@@ -580,8 +580,9 @@ namespace ImageEditor
             return iRet;
         }
         /// <summary>
-        /// Returns false after a pure rename, so Okbt_Click keeps the dialog open and does not save
-        /// the settings. It returns true even when the list is empty and nothing was queued.
+        /// Returns false after a pure rename, or when a box of the chosen mode can't be read, so
+        /// Okbt_Click keeps the dialog open and does not save the settings. It returns true even when
+        /// the list is empty and nothing was queued.
         /// </summary>
         private bool DoImageModification()
         {
@@ -593,6 +594,8 @@ namespace ImageEditor
                     MessageBox.Show(this, "重命名文件完成,请确认文件信息!", "批量重命名文件", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return bRet;
                 }
+                // Rebuilt from the file list panel for each run, so files no longer listed are left out.
+                m_filList = null;
                 AddArrayToList(m_fileMngr.fileLists);
                 if (m_filList != null&&m_filList.Count>0)
                 {
@@ -766,6 +769,8 @@ namespace ImageEditor
             {
                 if (MessageBox.Show(this, "正在进行图片转换，是否要结束当前的转换", "图片转换器", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
+                // Already confirmed, so closing does not ask again.
+                this.FormClosing -= ImageEditorDlg_FormClosing;
                 DisposeAllValues();
                 }
             }
@@ -944,7 +949,7 @@ namespace ImageEditor
                 }
                 else if (rTIF.Checked)
                 {
-                    m_selectedType = xImgInterface.FILE_TYPE.DEFALUT;
+                    m_selectedType = xImgInterface.FILE_TYPE.TIF;
                 }
                 else if (rBMP.Checked)
                 {
@@ -966,7 +971,11 @@ namespace ImageEditor
                 {
                     m_selectedType = xImgInterface.FILE_TYPE.DEFALUT;
                 }
-                // Only the parameter object of the checked mode is refreshed here.
+                // Only the parameter object of the checked mode is filled here; the others are
+                // dropped, so a mode used in an earlier run is not applied again.
+                m_fileSizeParam = null;
+                m_ImgSizeParam = null;
+                m_percentParam = null;
                 if (BaseImageSize.Checked)
                 {
                     StroePercentParam();
@@ -986,6 +995,7 @@ namespace ImageEditor
             catch (Exception ec)
             {
                 Trace.WriteLine("StoreModifyProps error:" + ec.Message);
+                throw;
             }
         }
 
@@ -1216,6 +1226,8 @@ namespace ImageEditor
                         root.FileType = FILE_TYPE.JPEG;
                     if (rPNG.Checked)
                         root.FileType = FILE_TYPE.PNG;
+                    if (rTIF.Checked)
+                        root.FileType = FILE_TYPE.TIF;
                     if (Origin.Checked)
                         root.FileType = FILE_TYPE.DEFALUT;
                     if (BaseOnFileSize.Checked)
@@ -1295,6 +1307,9 @@ namespace ImageEditor
                                 break;
                             case FILE_TYPE.PNG:
                                 rPNG.Checked = true;
+                                break;
+                            case FILE_TYPE.TIF:
+                                rTIF.Checked = true;
                                 break;
                             case FILE_TYPE.DEFALUT:
                                 Origin.Checked = true;

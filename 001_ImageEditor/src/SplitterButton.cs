@@ -31,9 +31,11 @@ namespace ImageEditor
                 if (value != m_Orientation)
                 {
                     m_Orientation = value;
-                    // Passes the current collapsed state so the visible image matches it after the
-                    // orientation switch.
-                    ChangeImag(m_bCollaps, true);
+                    // Both images are rebuilt for the new orientation, and the current collapsed
+                    // state is shown again so the visible image matches it after the switch.
+                    bool bCollaps = m_bCollaps;
+                    VerifyImg();
+                    ChangeImag(bCollaps, false);
                 }
                 else
                 {
@@ -380,6 +382,14 @@ namespace ImageEditor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && m_collapsImg != null)
+            {
+                m_collapsImg.Dispose();
+            }
+            if (disposing && m_ShowImg != null)
+            {
+                m_ShowImg.Dispose();
             }
             base.Dispose(disposing);
         }

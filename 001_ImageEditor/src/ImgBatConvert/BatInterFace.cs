@@ -27,6 +27,7 @@ namespace ImgBatConvert
                     dialog.SetConvertorInfo(ref inList, iFileSize,iImgWidht,iImgHeight,bRestrict);
                     dialog.ShowDialog();
                     outList = dialog.SuccessMap;
+                    dialog.Dispose();
                 }
                 else
                     outList = null;

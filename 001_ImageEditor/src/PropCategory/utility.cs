@@ -66,12 +66,14 @@ namespace ImageEditor.PropCategory
         public static  string GetPathByDialog(IWin32Window owner)
         {
             FolderBrowserDialog openFileFolder = new FolderBrowserDialog();
+            string strPath = null;
             if (openFileFolder.ShowDialog(owner) == DialogResult.OK)
             {
-                return openFileFolder.SelectedPath;
+                strPath = openFileFolder.SelectedPath;
             }
+            openFileFolder.Dispose();
             // Returns null when the dialog is cancelled.
-            return null;
+            return strPath;
         }
 
         /// <summary>

@@ -21,7 +21,8 @@ namespace xImgInterface
         BMP,
         ICO,
         JPEG,
-        GIF
+        GIF,
+        TIF
     }
 
     /// <summary>
@@ -290,6 +291,8 @@ namespace xImgInterface
                 case ".jpg":
                 case ".jpeg": return FILE_TYPE.JPEG;
                 case ".gif": return FILE_TYPE.GIF;
+                case ".tif":
+                case ".tiff": return FILE_TYPE.TIF;
                 default: return FILE_TYPE.PNG;
             }
         }
@@ -302,6 +305,7 @@ namespace xImgInterface
                 case FILE_TYPE.ICO: return ".ico";
                 case FILE_TYPE.JPEG: return ".jpg";
                 case FILE_TYPE.GIF: return ".gif";
+                case FILE_TYPE.TIF: return ".tif";
                 default: return ".png";
             }
         }
@@ -391,6 +395,9 @@ namespace xImgInterface
                         break;
                     case FILE_TYPE.GIF:
                         bmp.Save(ms, ImageFormat.Gif);
+                        break;
+                    case FILE_TYPE.TIF:
+                        bmp.Save(ms, ImageFormat.Tiff);
                         break;
                     default:
                         bmp.Save(ms, ImageFormat.Png);

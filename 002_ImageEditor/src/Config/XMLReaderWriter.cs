@@ -55,8 +55,8 @@ namespace ImageEditor.Config
         }
 
         /// <summary>
-        /// Returns "" rather than null when the child is missing, so the callers' null checks
-        /// always pass and Convert.ToInt32 then throws on the empty text.
+        /// Returns null when the child is missing, so the callers' null checks skip it and the
+        /// value keeps its default.
         /// </summary>
         private string ReadInnerText(ref XmlNode node, string Name)
         {
@@ -65,7 +65,7 @@ namespace ImageEditor.Config
             {
                 return chNode.InnerText;
             }
-            return "";
+            return null;
         }
 
         private void SetAttribute(string Name, string Value, ref XmlElement elem)
@@ -106,8 +106,8 @@ namespace ImageEditor.Config
 
         /// <summary>
         /// Fills data in file order and stops at the first missing section with false; fields read
-        /// before that point keep their new values. A missing or non-numeric value throws, is
-        /// caught, and also gives false with data partly filled.
+        /// before that point keep their new values. A missing value keeps its default; a
+        /// non-numeric value throws, is caught, and also gives false with data partly filled.
         /// </summary>
         public bool ReadAllInfo(string Path, ref ConfigData data)
         {
@@ -327,12 +327,10 @@ namespace ImageEditor.Config
                     rootNode = XMLReaderWriter.RootName;
                 }
                 XmlNode node = myDc.SelectSingleNode(rootNode);
-                // When the root element is absent, AddAnAlbum is still called, but the method
-                // reports false.
+                // When the root element is absent, AddAnAlbum creates it and reports the result.
                 if (node == null)
                 {
-                    AddAnAlbum(param, rootNode, NodeName);
-                    return false;
+                    return AddAnAlbum(param, rootNode, NodeName);
                 }
 
                 //移除当前节点
@@ -347,14 +345,24 @@ namespace ImageEditor.Config
                 {
                     Trace.WriteLine("remove item failue:" + ex.Message);
                 }
-                AddAnAlbum(param, rootNode, NodeName);
+                if (!AddAnAlbum(param, rootNode, NodeName))
+                {
+                    return false;
+                }
                 //保存所有相册信息树节点，写入文件
                 myDc.Save(xmlPath);
             }
             catch (System.Exception ex)
             {
                 Trace.WriteLine("UpdateAlbum failue:" + ex.Message);
-                myDc.Save(xmlPath);
+                try
+                {
+                    myDc.Save(xmlPath);
+                }
+                catch (System.Exception saveEx)
+                {
+                    Trace.WriteLine("UpdateAlbum save failue:" + saveEx.Message);
+                }
                 return false;
             }
             return true;
@@ -363,7 +371,7 @@ namespace ImageEditor.Config
         /// <summary>
         /// Appends a full set of settings elements under rootName without removing existing ones;
         /// calling it on a filled root duplicates them, and ReadAllInfo then sees only the first
-        /// copies. Returns true even when an exception was caught.
+        /// copies. Returns false when an exception was caught.
         /// </summary>
         public bool AddAnAlbum(ConfigData param, string rootName, string NodeName)
         {
@@ -386,12 +394,13 @@ namespace ImageEditor.Config
                     XmlNode node = myDc.SelectSingleNode(rootName);
                     if (node == null)
                     {
-                        // A node created here is not attached to the document.
+                        // A node created here becomes the document's root element.
                         node = myDc.CreateNode(XmlNodeType.Element, rootName, null);
                         if (node == null)
                         {
                             return false;
                         }
+                        myDc.AppendChild(node);
                     }
                     //文件类型
                     CreateElement(ImgType, ((int)param.FileType).ToString(), ref node);
@@ -468,7 +477,15 @@ namespace ImageEditor.Config
             catch (System.Exception ex)
             {
                 Trace.WriteLine("AddAnAlbum failue:" + ex.Message);
-                myDc.Save(xmlPath);
+                try
+                {
+                    myDc.Save(xmlPath);
+                }
+                catch (System.Exception saveEx)
+                {
+                    Trace.WriteLine("AddAnAlbum save failue:" + saveEx.Message);
+                }
+                return false;
             }
             return true;
         }

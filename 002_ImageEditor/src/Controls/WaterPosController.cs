@@ -45,8 +45,8 @@ namespace ImageEditor.Controls
 		#endregion
 
 		/// <summary>
-		/// Once a drag starts, this holds the marker position as whole percentages of the control
-		/// size. The iTop and iLeft setters store their value here unchanged.
+		/// Holds the marker position as whole percentages of the control size. The iTop and iLeft
+		/// setters store their value here and place the marker at that share of the size.
 		/// </summary>
 		private Point m_TopLeft = Point.Empty;
 		/// <summary>
@@ -79,7 +79,7 @@ namespace ImageEditor.Controls
 			set
 			{
 				m_TopLeft.Y = value;
-				m_rectShape.Y = value;
+				m_rectShape.Y = value * this.Height / 100;
 				this.Refresh();
 			}
 		}
@@ -93,7 +93,7 @@ namespace ImageEditor.Controls
 			set
 			{
 				m_TopLeft.X = value;
-				m_rectShape.X = value;
+				m_rectShape.X = value * this.Width / 100;
 				this.Refresh();
 			}
 		}
