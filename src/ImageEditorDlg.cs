@@ -625,12 +625,9 @@ namespace ImageEditor
                         // watermark step is then left out.
                         if (ImgPathCtrl.Text != null && ImgPathCtrl.Text != string.Empty)
                         {
-                            int XPos = PostPicCtrl.iLeft;
-                            int YPos = PostPicCtrl.iTop;
-
                             iObj.AddBasedOnImageWM(ImgPathCtrl.Text,
-                                                   XPos,
-                                                   YPos,
+                                                   PostPicCtrl.iLeft,
+                                                   PostPicCtrl.iTop,
                                                    PostPicCtrl.AlphaValue,
                                                    GetWMType());
                         }
@@ -642,12 +639,9 @@ namespace ImageEditor
                         // watermark.
                         if (TextWaterMarkValue.Text != string.Empty)
                         {
-
-                            int XPos = PostPicCtrl.iLeft;
-                            int YPos = PostPicCtrl.iTop;
                             iObj.AddBasedOnStringWM(TextWaterMarkValue.Text,
-                                                    XPos,
-                                                    YPos,
+                                                    PostPicCtrl.iLeft,
+                                                    PostPicCtrl.iTop,
                                                     PostPicCtrl.AlphaValue,
                                                     m_wmFont,
                                                     m_wmFontColor, GetWMType());
@@ -658,11 +652,9 @@ namespace ImageEditor
                         // The file-date watermark passes the literal "=+=" both in the list and as
                         // the watermark string. The two calls must keep the same literal.
                         iObj.PushFileList(m_selectedType, m_filList, m_destPath, m_bCovered, false, string.Empty, "=+=");
-                        int XPos = PostPicCtrl.iLeft;
-                        int YPos = PostPicCtrl.iTop;
                         iObj.AddBasedOnStringWM("=+=",
-                                                XPos,
-                                                YPos,
+                                                PostPicCtrl.iLeft,
+                                                PostPicCtrl.iTop,
                                                 PostPicCtrl.AlphaValue,
                                                 m_wmFont,
                                                 m_wmFontColor, GetWMType());
@@ -1351,14 +1343,14 @@ namespace ImageEditor
                                 if (root.FontColor != 0)
                                     m_wmFontColor = System.Drawing.Color.FromArgb(root.FontColor);
                                 if (root.iFontSize > 0)
-                                    m_wmFont = new System.Drawing.Font(m_wmFont.FontFamily,(float)root.iFontSize);
+                                    m_wmFont = new System.Drawing.Font(m_wmFont.FontFamily,root.iFontSize);
                                 break;
                             case WaterMarkType.FILE_TIME:
                                 TimeWMRadio.Checked = true;
                                 if (root.FontColor != 0)
                                     m_wmFontColor = System.Drawing.Color.FromArgb(root.FontColor);
                                 if (root.iFontSize > 0)
-                                    m_wmFont = new System.Drawing.Font(m_wmFont.FontFamily, (float)root.iFontSize);
+                                    m_wmFont = new System.Drawing.Font(m_wmFont.FontFamily, root.iFontSize);
                                 break;
                             default: break;
                         }

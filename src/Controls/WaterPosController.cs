@@ -103,12 +103,12 @@ namespace ImageEditor.Controls
 			get
 			{
 				// Converts to percent with truncation, e.g. 50 -> 50/255*100 = 19.6 -> 19.
-				return (int)((double)m_iAlphaValue*1.0/255.0*100.0);
+				return (int)(m_iAlphaValue/255.0*100.0);
 			}
 			set
 			{
 				// Percent to 0-255, truncated, so values do not round-trip: 50 -> 127 -> 49.
-				m_iAlphaValue = (int)((double)value*1.0/100.0*255.0);
+				m_iAlphaValue = (int)(value/100.0*255.0);
 				this.Refresh();
 			}
 		}
@@ -206,8 +206,8 @@ namespace ImageEditor.Controls
 		private void CaculatePosition()
 		{
 			// Pixels to percent, truncated, e.g. X=100 on a 400-wide control -> 25.
-			m_TopLeft.X = (int)((double)m_rectShape.X*1.0/this.Width*100.0);  //计算相对坐标
-			m_TopLeft.Y=  (int)((double)m_rectShape.Y*1.0/this.Height*100.0); 
+			m_TopLeft.X = (int)((double)m_rectShape.X/this.Width*100.0);  //计算相对坐标
+			m_TopLeft.Y=  (int)((double)m_rectShape.Y/this.Height*100.0); 
 			if (WMPosChangedEvent != null)
 			{
 				WMPosChangedEvent(this, new WaterMarkPosArgs(this.m_TopLeft));
@@ -218,8 +218,8 @@ namespace ImageEditor.Controls
 		{
 			// Rebuilds the pixel position from the stored percentages with integer math, e.g.
 			// 25*400/100 = 100. This keeps the marker at the same relative spot after a resize.
-			m_rectShape.X=(int)(m_TopLeft.X*this.Width/100);
-			m_rectShape.Y=(int)(m_TopLeft.Y*this.Height/100);
+			m_rectShape.X=m_TopLeft.X*this.Width/100;
+			m_rectShape.Y=m_TopLeft.Y*this.Height/100;
 		}
 	}
 

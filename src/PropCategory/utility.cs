@@ -115,11 +115,7 @@ namespace ImageEditor.PropCategory
                 dialog.Filter = "PNG;256 BMP;JPEG;JPEG;GIF;位图文件ICO(*.png;*.bmp;*.jpeg;*.jpg;*.gif;*.ico)|*.png;*.bmp;*.jpeg;*.jpg;*.gif;*.ico|PNG (*.png)|*.png|256 BMP(*.bmp)|*.bmp|JPEG;JPEG (*.jpeg;*.jpg)|*.jpeg;*.jpg|GIF (*.GIF)|*.GIF|位图文件ICO (*.ico)|*.ico";
                 if (dialog.ShowDialog(owner) == DialogResult.OK)
                 {
-                    foreach(string FileName in dialog.FileNames)
-                    { 
-                        fileName = dialog.FileNames;
-                    }
-                    
+                    fileName = dialog.FileNames;
                 }
                 dialog.Dispose();
             }
@@ -136,8 +132,7 @@ namespace ImageEditor.PropCategory
         /// <returns></returns>
         public static IntPtr StringToHandle(string value)
         {
-            int iVal = System.Convert.ToInt32(value);
-            return (IntPtr)iVal;
+            return (IntPtr)System.Convert.ToInt32(value);
         }
         /// <summary>
         /// string转IntPtr
