@@ -999,18 +999,18 @@ namespace ImageEditor
         /// </summary>
         private string[] ConverArgsToFileList(string[] args)
         {
-            string[] b = new string[0];
+            string[] files = new string[0];
             try
             {
                 if (args.Length > 0)
                 {
-                    string t = args[0];
+                    string strArgs = args[0];
                     for (int i = 1; i < args.Length; i++)
                     {
-                        t = t + " " + args[i];
+                        strArgs = strArgs + " " + args[i];
                     }
-                    b = t.Split(new string[] { "||" }, StringSplitOptions.None);
-                    foreach (var item in b)
+                    files = strArgs.Split(new string[] { "||" }, StringSplitOptions.None);
+                    foreach (var item in files)
                     {
                         if (m_filList == null)
                             m_filList = new List<string>();
@@ -1018,14 +1018,14 @@ namespace ImageEditor
                             m_filList.Add(item);
                     }
                 }
-                return b;
+                return files;
             }
             catch (Exception ec)
             {
                 Trace.WriteLine("ConverArgsToFileList error" + ec.Message);
             }
 
-            return b;
+            return files;
         }
 
         private void ImageWaterMark_CheckedChanged(object sender, EventArgs e)

@@ -340,11 +340,11 @@ namespace ImageEditor
 
                 if (m_parent != null)
                 {
-                    Dictionary<string, object> m_dictionary = new Dictionary<string, object>();
+                    Dictionary<string, object> dictionary = new Dictionary<string, object>();
                     // The key is the enum name, and the value is true when the button is now
                     // collapsed.
-                    m_dictionary.Add(utility.EVENT_TYPE.SPLITTER_BT_CLICK.ToString(), m_bCollaps);
-                    utility.MsgEventArgs msg = new utility.MsgEventArgs(m_dictionary);
+                    dictionary.Add(utility.EVENT_TYPE.SPLITTER_BT_CLICK.ToString(), m_bCollaps);
+                    utility.MsgEventArgs msg = new utility.MsgEventArgs(dictionary);
                     m_parent(this, msg);
                 }
             }
@@ -358,10 +358,10 @@ namespace ImageEditor
         {
             if (m_parent != null)
             {
-                Dictionary<string, object> m_dictionary = new Dictionary<string, object>();
+                Dictionary<string, object> dictionary = new Dictionary<string, object>();
                 // Hover messages carry only the key; the value is null.
-                m_dictionary.Add(utility.EVENT_TYPE.SPLITTER_BT_MENTER.ToString(), null);
-                utility.MsgEventArgs msg = new utility.MsgEventArgs(m_dictionary);
+                dictionary.Add(utility.EVENT_TYPE.SPLITTER_BT_MENTER.ToString(), null);
+                utility.MsgEventArgs msg = new utility.MsgEventArgs(dictionary);
                 m_parent(this, msg);
             }
         }
@@ -370,9 +370,9 @@ namespace ImageEditor
         {
             if (m_parent != null)
             {
-                Dictionary<string, object> m_dictionary = new Dictionary<string, object>();
-                m_dictionary.Add(utility.EVENT_TYPE.SPLITTER_BT_MLEAVE.ToString(), null);
-                utility.MsgEventArgs msg = new utility.MsgEventArgs(m_dictionary);
+                Dictionary<string, object> dictionary = new Dictionary<string, object>();
+                dictionary.Add(utility.EVENT_TYPE.SPLITTER_BT_MLEAVE.ToString(), null);
+                utility.MsgEventArgs msg = new utility.MsgEventArgs(dictionary);
                 m_parent(this, msg);
             }
         }

@@ -138,11 +138,11 @@ namespace ImageEditor.Controls
 			{
 				if(e.Button == MouseButtons.Left)
 				{
-				Point ptCurError=new Point(e.X,e.Y);
+				Point ptDown=new Point(e.X,e.Y);
 				// A drag begins only when the left button goes down inside the marker.
-				if (m_rectShape.Contains(ptCurError))
+				if (m_rectShape.Contains(ptDown))
 				{
-				    m_LastClickPt = ptCurError ;
+				    m_LastClickPt = ptDown ;
 				    return;
 				}
 				}

@@ -102,12 +102,12 @@ namespace ImageEditor.PropCategory
         }
 
         /// <summary>
-        /// 获得水印图片路径
+        /// 选择要转换的图片文件 (可多选)
         /// </summary>
         public static string[] OpenDialogFileNames(IWin32Window owner)
         {
             // Stays null when cancelled or on error; otherwise it holds all chosen files.
-            string[] fileName = null;
+            string[] fileNames = null;
             try
             {
                 OpenFileDialog dialog = new OpenFileDialog();
@@ -115,7 +115,7 @@ namespace ImageEditor.PropCategory
                 dialog.Filter = "PNG;256 BMP;JPEG;JPEG;GIF;位图文件ICO(*.png;*.bmp;*.jpeg;*.jpg;*.gif;*.ico)|*.png;*.bmp;*.jpeg;*.jpg;*.gif;*.ico|PNG (*.png)|*.png|256 BMP(*.bmp)|*.bmp|JPEG;JPEG (*.jpeg;*.jpg)|*.jpeg;*.jpg|GIF (*.GIF)|*.GIF|位图文件ICO (*.ico)|*.ico";
                 if (dialog.ShowDialog(owner) == DialogResult.OK)
                 {
-                    fileName = dialog.FileNames;
+                    fileNames = dialog.FileNames;
                 }
                 dialog.Dispose();
             }
@@ -123,7 +123,7 @@ namespace ImageEditor.PropCategory
             {
                 Trace.WriteLine("OpenWaterMarkBt_Click error:" + err.Message);
             }
-            return fileName;
+            return fileNames;
         }
         /// <summary>
         /// 服务对象
